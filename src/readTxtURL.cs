@@ -1,0 +1,89 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+public class readTxtURL : MonoBehaviour
+{
+	// Use this for initialization
+	public int rndNumber;
+	public int rnd;
+	public string iconURL;
+	public string linkURL;
+	public string appTitle;
+	public GameObject btnObject;
+	public GameObject btnObject1;
+	public GameObject iconTex;
+
+	public void Start()
+	{
+		StartCoroutine (rndCheck ());
+
+		StartCoroutine(Check());
+	}
+
+	public void Awake()
+	{
+
+	}
+
+	public void onClickLink()
+	{
+		Application.OpenURL(linkURL);
+	}
+
+	IEnumerator LoadImage(string iconURL)
+	{
+		WWW iconW = new WWW( "" + iconURL);
+		yield return iconW;
+		if (iconW.isDone) {
+			Sprite iconSprite = new Sprite ();
+			iconSprite = Sprite.Create (iconW.texture, new Rect (0, 0, iconW.texture.width, iconW.texture.height), new Vector2 (50, 50));
+			btnObject.GetComponent<Image>().sprite = iconSprite;
+			btnObject1.GetComponent<Image>().sprite = iconSprite;
+		} else {
+			btnObject.SetActive(false);
+			btnObject1.SetActive(false);
+		}
+	}
+
+	IEnumerator rndCheck()
+	{
+		WWW r = new WWW("http://www.promo-host.example/Ads/links.txt");
+		yield return r;
+		if (r.isDone && r.bytesDownloaded > 0) {
+			rnd = int.Parse(r.text);
+			rndNumber = Random.Range (0, rnd);
+		} else {
+			btnObject.SetActive(false);
+			btnObject1.SetActive(false);
+		}
+	}
+
+	IEnumerator Check()
+	{
+		
+		WWW w = new WWW("http://www.promo-host.example/Ads/titles.txt");
+		yield return w;
+		if (w.isDone) {
+			if (w.error != null)
+				Debug.Log ("Error .. " + w.error);
+			else {
+				string[] linesInFile = w.text.Split ('^');
+				foreach (string line in linesInFile) {
+					string[] sectionInLine = line.Split('|'); 
+					if (rndNumber == int.Parse (sectionInLine [0].Trim ())) {
+						appTitle = sectionInLine [1].Trim ();
+						linkURL = sectionInLine [2].Trim ();
+						iconURL = sectionInLine [3].Trim ();
+						StartCoroutine (LoadImage (iconURL));
+
+					}
+				}
+			}
+		} else {
+			btnObject.SetActive(false);
+			btnObject1.SetActive(false);
+		}
+	}
+}
