@@ -6,6 +6,7 @@ public class Choosecar : MonoBehaviour
 	private RCCCarCamera camera;
 	void Awake()
 	{
+		camera = FindObjectOfType(typeof(RCCCarCamera)) as RCCCarCamera;
 		for (int i = 0; i < choosecars.Length; i++) {
 			choosecars [i].SetActive (false);
 		}
