@@ -75,7 +75,7 @@ namespace UnityEngine
         // ends only that call.
         public static void Send(MonoBehaviour behaviour, string method, params object[] args)
         {
-            MethodInfo info = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo info = Method(behaviour, method);
             if (info == null)
                 return;
             try
@@ -86,6 +86,12 @@ namespace UnityEngine
             {
                 Report(e.InnerException);
             }
+        }
+
+        // A script's own method of that name, public or not.
+        internal static MethodInfo Method(MonoBehaviour behaviour, string method)
+        {
+            return behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         }
 
         internal static void Report(Exception e)

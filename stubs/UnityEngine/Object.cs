@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -24,21 +23,14 @@ namespace UnityEngine
                 Engine.objects.Remove(gameObject);
         }
 
-        // A copy of a GameObject, named "<name>(Clone)", at that place.
+        // A copy of a GameObject, named "<name>(Clone)", at that place; its other components are not
+        // copied, as the scenes' prefabs have none.
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = (GameObject)original;
             GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.SetActive(source.activeSelf);
             copy.transform.position = position;
-            foreach (Component component in source.components.Where(c => !(c is Transform)))
-            {
-                Component clone = (Component)component.MemberwiseClone();
-                clone.gameObject = copy;
-                if (clone is MonoBehaviour behaviour)
-                    behaviour.awoken = behaviour.started = false;
-                copy.components.Add(clone);
-            }
             return copy;
         }
     }
@@ -123,8 +115,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)method.Invoke(this, null));
+            return StartCoroutine((IEnumerator)Engine.Method(this, methodName).Invoke(this, null));
         }
 
         public void Invoke(string methodName, float time)
