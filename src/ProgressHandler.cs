@@ -50,7 +50,7 @@ public class ProgressHandler : MonoBehaviour
            bullet= Instantiate(BulletPrefab.gameObject, BulletPrefab.transform.position + new Vector3(BulletPrefab.transform.position.x, 0, 0), Quaternion.identity) as GameObject;
 
 
-            BulletPrefab.transform.SetParent(GameObject.FindGameObjectWithTag("boundry").transform);
+            bullet.transform.SetParent(GameObject.FindGameObjectWithTag("boundry").transform);
         }
         else if (progressType == ProgressTypes.StraightProgress)
         {
@@ -73,7 +73,8 @@ public class ProgressHandler : MonoBehaviour
         }
         else if (bullet.transform.position.x >= Screen.width)
         {
-            async.allowSceneActivation = true;
+            if (async != null)
+                async.allowSceneActivation = true;
         }
     }
     
@@ -86,7 +87,8 @@ public class ProgressHandler : MonoBehaviour
     }
     void InitializeGamePlay()
     {
-        async.allowSceneActivation = true;
+        if (async != null)
+            async.allowSceneActivation = true;
     }
 
     void CreateStraightProgress()
@@ -97,7 +99,8 @@ public class ProgressHandler : MonoBehaviour
 
         if (currentProgress.fillAmount >= 1)
         {
-            async.allowSceneActivation = true;
+            if (async != null)
+                async.allowSceneActivation = true;
         }
     }
 
@@ -107,7 +110,8 @@ public class ProgressHandler : MonoBehaviour
         switch (progressType)
         {
             case ProgressTypes.BulletProgress:
-                Invoke("CreateBulletProgress", 0.5f);
+                if (!IsInvoking("CreateBulletProgress"))
+                    Invoke("CreateBulletProgress", 0.5f);
                 break;
             case ProgressTypes.CircularProgress:
                 currentProgress = CircularProgress;

@@ -15,9 +15,9 @@ public class readTxtURL : MonoBehaviour
 	public GameObject btnObject1;
 	public GameObject iconTex;
 
-	public void Start()
+	public IEnumerator Start()
 	{
-		StartCoroutine (rndCheck ());
+		yield return StartCoroutine (rndCheck ());
 
 		StartCoroutine(Check());
 	}
@@ -36,7 +36,7 @@ public class readTxtURL : MonoBehaviour
 	{
 		WWW iconW = new WWW( "" + iconURL);
 		yield return iconW;
-		if (iconW.isDone) {
+		if (iconW.isDone && iconW.error == null) {
 			Sprite iconSprite = new Sprite ();
 			iconSprite = Sprite.Create (iconW.texture, new Rect (0, 0, iconW.texture.width, iconW.texture.height), new Vector2 (50, 50));
 			btnObject.GetComponent<Image>().sprite = iconSprite;
@@ -51,7 +51,7 @@ public class readTxtURL : MonoBehaviour
 	{
 		WWW r = new WWW("http://www.promo-host.example/Ads/links.txt");
 		yield return r;
-		if (r.isDone && r.bytesDownloaded > 0) {
+		if (r.isDone && r.error == null && r.bytesDownloaded > 0) {
 			rnd = int.Parse(r.text);
 			rndNumber = Random.Range (0, rnd);
 		} else {
@@ -66,9 +66,11 @@ public class readTxtURL : MonoBehaviour
 		WWW w = new WWW("http://www.promo-host.example/Ads/titles.txt");
 		yield return w;
 		if (w.isDone) {
-			if (w.error != null)
+			if (w.error != null) {
 				Debug.Log ("Error .. " + w.error);
-			else {
+				btnObject.SetActive(false);
+				btnObject1.SetActive(false);
+			} else {
 				string[] linesInFile = w.text.Split ('^');
 				foreach (string line in linesInFile) {
 					string[] sectionInLine = line.Split('|'); 

@@ -24,13 +24,26 @@ public class MenuTests : SceneTest
     [Theory]
     [InlineData("StraightProgress", 2.0, 2.1)]
     [InlineData("CircularProgress", 5.0, 5.1)]
-    [InlineData("BulletProgress", 4.5, 4.8)]
+    [InlineData("BulletProgress", 21.0, 21.2)]
     public void LoadingScreenLetsTheGameplaySceneIn(string style, double from, double to)
     {
         Build("loading", style);
-        while (!Output.Contains("Scene activated: gameplay") && Engine.time < 10)
+        while (!Output.Contains("Scene activated: gameplay") && Engine.time < 30)
             Run("wait 0.1");
         Assert.InRange(Engine.time, from - 0.01, to + 0.01);
+    }
+
+    // With no scene to load, each style runs to its end.
+    [Theory]
+    [InlineData("StraightProgress")]
+    [InlineData("CircularProgress")]
+    [InlineData("BulletProgress")]
+    public void LoadingScreenWithNoSceneNameRunsToItsEnd(string style)
+    {
+        Build("loading", style);
+        Get<ProgressHandler>("ProgressHandler").SceneName = "";
+        Run("wait 25");
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]
@@ -62,7 +75,7 @@ public class MenuTests : SceneTest
                 host.StandardOutput.ReadLine();
                 HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
                 Build("menu");
-                Run("wait 0.3");
+                Run("wait 1");
                 readTxtURL promo = Get<readTxtURL>("promo");
                 string[] record = File.ReadAllText(Path.Combine(folder, "Ads", "titles.txt")).Split('^')[promo.rndNumber].Split('|');
                 Assert.Equal(3, promo.rnd);

@@ -45,7 +45,8 @@ namespace UnityEngine
                 if (behaviour.awoken && !behaviour.started && Runs(behaviour))
                 {
                     behaviour.started = true;
-                    Send(behaviour, "Start");
+                    if (Send(behaviour, "Start") is IEnumerator routine)
+                        behaviour.StartCoroutine(routine);
                 }
             foreach (MonoBehaviour behaviour in Behaviours())
                 if (behaviour.started && Runs(behaviour))
@@ -71,20 +72,21 @@ namespace UnityEngine
                 Send(behaviour, "OnCollisionEnter", new Collision(other));
         }
 
-        // Calls a script's method by name, as the engine sends a message; an exception is printed and
-        // ends only that call.
-        public static void Send(MonoBehaviour behaviour, string method, params object[] args)
+        // Calls a script's method by name, as the engine sends a message, and gives back what it
+        // returns; an exception is printed and ends only that call.
+        public static object Send(MonoBehaviour behaviour, string method, params object[] args)
         {
             MethodInfo info = Method(behaviour, method);
             if (info == null)
-                return;
+                return null;
             try
             {
-                info.Invoke(behaviour, args);
+                return info.Invoke(behaviour, args);
             }
             catch (TargetInvocationException e)
             {
                 Report(e.InnerException);
+                return null;
             }
         }
 
@@ -115,15 +117,17 @@ namespace UnityEngine
         readonly IEnumerator routine;
         double resumeAt;
         int resumeFrame;
+        bool done;
 
         internal Coroutine(IEnumerator routine)
         {
             this.routine = routine;
         }
 
+        // Due from the next frame on, once its wait is over and a coroutine that it yielded has ended.
         internal bool Due()
         {
-            return Engine.frame >= resumeFrame && Engine.time + 1e-6 >= resumeAt;
+            return Engine.frame >= resumeFrame && Engine.time + 1e-6 >= resumeAt && !(routine.Current is Coroutine waited && !waited.done);
         }
 
         // Runs the coroutine up to its next yield.
@@ -141,6 +145,7 @@ namespace UnityEngine
             }
             if (!more)
             {
+                done = true;
                 Engine.coroutines.Remove(this);
                 return;
             }

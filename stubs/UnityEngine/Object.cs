@@ -123,6 +123,11 @@ namespace UnityEngine
             Engine.invokes.Add((this, methodName, Engine.time + time));
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.invokes.Any(invoke => invoke.behaviour == this && invoke.method == methodName);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
