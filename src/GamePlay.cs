@@ -55,7 +55,7 @@ public class GamePlay : MonoBehaviour {
 	bool completed = false;
 	public static bool timestop;
 	public int level;
-	Choosecar obj;
+	Choosecar choosecar;
 	Buttoncode btncode;
 	public Canvas rcccanvas;
 	public GameObject minimap;
@@ -69,7 +69,7 @@ public class GamePlay : MonoBehaviour {
 		level = PlayerPrefs.GetInt("CurrentLevel");
 		Debug.Log(level);
 		btncode  = FindObjectOfType(typeof(Buttoncode)) as Buttoncode;
-        obj = FindObjectOfType(typeof(Choosecar)) as Choosecar;
+        choosecar = FindObjectOfType(typeof(Choosecar)) as Choosecar;
         
 		allAds.chartboostAdsInter();
 

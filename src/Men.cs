@@ -3,25 +3,25 @@ using UnityEngine;
 public class Men : MonoBehaviour
 {
 
-    GamePlay obj;
+    GamePlay gamePlay;
 
     public GameObject target;
 
     void Start()
     {
 
-        obj = FindObjectOfType(typeof(GamePlay)) as GamePlay;
+        gamePlay = FindObjectOfType(typeof(GamePlay)) as GamePlay;
 
 
     }
     void Update()
     {
-        if (obj.c == 1 || obj.c == 3)
+        if (gamePlay.c == 1 || gamePlay.c == 3)
         {
             target = GameObject.FindWithTag("Enemy");
             transform.LookAt(target.transform);
         }
-        if (obj.c == 2 || obj.c == 4)
+        if (gamePlay.c == 2 || gamePlay.c == 4)
         {
             target = GameObject.FindWithTag("Player");
             transform.LookAt(target.transform);
