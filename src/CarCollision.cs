@@ -49,7 +49,7 @@ public class CarCollision : MonoBehaviour
 			}
 			gamePlay.rcccanvas.enabled = false;
 			// The car stays frozen and its controls hidden until this coroutine finishes.
-			StartCoroutine (start());
+			StartCoroutine (PickUp());
 		}
     
 		if (col.gameObject.tag == "Endparking") {
@@ -75,21 +75,21 @@ public class CarCollision : MonoBehaviour
 				gamePlay.cagecam [gamePlay.p2].SetActive (true);
 				gamePlay.cageanimals [gamePlay.p2].SetActive (true);
 			}
-			// Count reaches zero only on the final delivery; Ending1 then shows the end canvas
-			// while Ending also runs.
+			// Count reaches zero only on the final delivery; the end canvas then shows while
+			// FinishDelivery also runs.
 			if (gamePlay.count == 0) {
-				StartCoroutine (Ending1 ());
+				StartCoroutine (ShowEndCanvas ());
 			} 
 
 			gamePlay.animtext.text = gamePlay.count.ToString ();
 			// Runs on every delivery: with q above zero the car is unfrozen after two seconds, at
 			// zero success is started instead.
-			StartCoroutine (Ending ());
+			StartCoroutine (FinishDelivery ());
 
 		}
 	}
 
-    IEnumerator start()
+    IEnumerator PickUp()
     {
         // The two waits add up to 2.5 seconds, the length of the pickup scene.
         yield return new WaitForSeconds(1.5f);
@@ -117,7 +117,7 @@ public class CarCollision : MonoBehaviour
 		gamePlay.carcam.SetActive (true);
     }
 
-    IEnumerator Ending()
+    IEnumerator FinishDelivery()
     {
        
       
@@ -136,19 +136,19 @@ public class CarCollision : MonoBehaviour
         }
     }
 
-    IEnumerator Ending1()
+    IEnumerator ShowEndCanvas()
     {
             
       
             yield return new WaitForSeconds(2f);
-            // Ending2 hides this canvas again one second later, and timestop stays true.
+            // HideEndCanvas hides this canvas again one second later, and timestop stays true.
             gamePlay.endcan.enabled = true;
             GamePlay.timestop = true; 
-            StartCoroutine(Ending2());
+            StartCoroutine(HideEndCanvas());
         
     }
 
-    IEnumerator Ending2()
+    IEnumerator HideEndCanvas()
     {
         
         
