@@ -30,8 +30,7 @@ public class CarCollision : MonoBehaviour
 			// Only p values 1 and 2 have a pickup scene; p rises on each contact, so a third
 			// contact runs neither branch.
 			if (gamePlay.p == 1) {
-				GameObject deleteobj = GameObject.Find ("Item[Button](Clone)");
-				Destroy (deleteobj);
+				Destroy (GameObject.Find ("Item[Button](Clone)"));
 				gamePlay.startparking [0].SetActive (false);
 				gamePlay.animcam [gamePlay.p1cam].SetActive (true);
 				gamePlay.animals [gamePlay.p1].SetActive (true);
@@ -39,8 +38,7 @@ public class CarCollision : MonoBehaviour
 				gamePlay.c += 1;
 			}
 			if (gamePlay.p == 2) {
-				GameObject deleteobj = GameObject.Find ("Item[Button](Clone)");
-				Destroy (deleteobj);
+				Destroy (GameObject.Find ("Item[Button](Clone)"));
 				gamePlay.startparking [1].SetActive (false);
 				gamePlay.animcam [gamePlay.p2cam].SetActive (true);
 				gamePlay.animals [gamePlay.p2].SetActive (true);
@@ -60,16 +58,14 @@ public class CarCollision : MonoBehaviour
 			| RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
 			gamePlay.carcam.SetActive (false);
 			if (gamePlay.p == 1) {
-				GameObject deleteobj = GameObject.Find ("Item[Button](Clone)");
-				Destroy (deleteobj);
+				Destroy (GameObject.Find ("Item[Button](Clone)"));
 				gamePlay.Endparking [0].SetActive (false);
 				caranim [gamePlay.p1].SetActive (false);
 				gamePlay.cagecam [gamePlay.p1].SetActive (true);
 				gamePlay.cageanimals [gamePlay.p1].SetActive (true);
 			}
 			if (gamePlay.p == 2) {
-				GameObject deleteobj = GameObject.Find ("Item[Button](Clone)");
-				Destroy (deleteobj);
+				Destroy (GameObject.Find ("Item[Button](Clone)"));
 				gamePlay.Endparking [1].SetActive (false);
 				caranim [gamePlay.p2].SetActive (false);
 				gamePlay.cagecam [gamePlay.p2].SetActive (true);

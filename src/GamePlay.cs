@@ -123,8 +123,7 @@ public class GamePlay : MonoBehaviour {
         // saved level sets up nothing and leaves MyTimer at its Inspector value.
         if (level == 1)
         {
-			string start = "Tiger... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Tiger... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[0].transform.position;
             // Rotate turns the car relative to its current heading; it does not set an absolute
             // angle.
@@ -145,8 +144,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 2)
         {
-			string start = "FallowDeer... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "FallowDeer... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[1].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 270, 0);
             count = 1;
@@ -164,8 +162,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 3)
         {
-			string start = "Cheeta... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Cheeta... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[10].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 260, 0);
             p1 = 2;
@@ -183,8 +180,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 4)
         {
-			string start = "Hyena... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Hyena... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[11].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 260, 0);
             p1 = 3;
@@ -202,8 +198,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 5)
         {
-			string start = "Gazelle & FallowDeer... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Gazelle & FallowDeer... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[1].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 270, 0);
             p1 = 4;
@@ -226,8 +221,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 6)
         {
-			string start = "Cheeta... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Cheeta... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[5].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 180, 0);
             p1 = 2;
@@ -245,8 +239,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 7)
         {
-			string start = "Bison... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Bison... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[7].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 260, 0);
             p1 = 7;
@@ -264,8 +257,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 8)
         {
-			string start = "Horse... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Horse... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[8].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 250, 0);
             p1 = 8;
@@ -283,8 +275,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 9)
         {
-			string start = "Gorilla & Elephant... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Gorilla & Elephant... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[4].transform.position;
             car1[inappurchase.count].transform.Rotate(0, -5, 0);
             p1 = 9;
@@ -305,8 +296,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 10)
         {
-			string start = "Bear & Tiger... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Bear & Tiger... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[2].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 235, 0);
             p1 = 11;
@@ -327,8 +317,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 11)
         {
-			string start = "Buffalo... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Buffalo... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[3].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 180, 0);
             p1 = 1;
@@ -346,8 +335,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 12)
         {
-			string start = "Gazelle... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Gazelle... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[9].transform.position;
             car1[inappurchase.count].transform.Rotate(0, -10, 0);
             p1 = 4;
@@ -365,8 +353,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 13)
         {
-			string start = "Hyena & FallowDeer... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Hyena & FallowDeer... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[6].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 100, 0);
             p1 = 3;
@@ -387,8 +374,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 14)
         {
-			string start = "Cheeta & Bison... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Cheeta & Bison... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[4].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 175, 0);
             p1 = 2;
@@ -409,8 +395,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 15)
         {
-			string start = "Tiger & Elephant... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Tiger & Elephant... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[1].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 270, 0);
             p1 = 0;
@@ -431,8 +416,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 16)
         {
-			string start = "Bear... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Bear... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[6].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 100, 0);
             p1 = 11;
@@ -450,8 +434,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 17)
         {
-			string start = "Bison & Gorilla... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Bison & Gorilla... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[7].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 80, 0);
             p1 = 7;
@@ -472,8 +455,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 18)
         {
-			string start = "Cheeta & Horse... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Cheeta & Horse... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[2].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 235, 0);
             p1 = 2;
@@ -494,8 +476,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 19)
         {
-			string start = "Tiger & Elephant... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "Tiger & Elephant... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[9].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 170, 0);
             p1 = 0;
@@ -516,8 +497,7 @@ public class GamePlay : MonoBehaviour {
         }
         if (level == 20)
         {
-			string start = "FallowDeer & Bear... bring back to the zoo. ";
-			starttext.text= start;
+			starttext.text = "FallowDeer & Bear... bring back to the zoo. ";
             car1[inappurchase.count].transform.position = carpos[5].transform.position;
             car1[inappurchase.count].transform.Rotate(0, 0, 0);
             p1 = 5;
@@ -551,8 +531,7 @@ public class GamePlay : MonoBehaviour {
             animals[p2].SetActive(true);
         }
 
-		string end = "Level "+l+ " Completed... ";
-		endtext.text= end;
+		endtext.text = "Level " + l + " Completed... ";
 		animtext.text = count.ToString();
 	
 	}

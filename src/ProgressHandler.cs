@@ -65,8 +65,7 @@ public class ProgressHandler : MonoBehaviour
     }
     void CreateBulletProgress()
     {
-        Vector3 temp = bullet.transform.position;
-        if (temp.x <= Screen.width)
+        if (bullet.transform.position.x <= Screen.width)
         {
             bullet = Instantiate(BulletPrefab.gameObject, BulletPrefab.transform.position + new Vector3(a += 20, 0, 0), Quaternion.identity) as GameObject;
             bullet.transform.SetParent(GameObject.FindGameObjectWithTag("boundry").transform);

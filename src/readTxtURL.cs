@@ -34,11 +34,10 @@ public class readTxtURL : MonoBehaviour
 
 	IEnumerator LoadImage(string iconURL)
 	{
-		WWW iconW = new WWW( "" + iconURL);
+		WWW iconW = new WWW(iconURL);
 		yield return iconW;
 		if (iconW.isDone && iconW.error == null) {
-			Sprite iconSprite = new Sprite ();
-			iconSprite = Sprite.Create (iconW.texture, new Rect (0, 0, iconW.texture.width, iconW.texture.height), new Vector2 (50, 50));
+			Sprite iconSprite = Sprite.Create (iconW.texture, new Rect (0, 0, iconW.texture.width, iconW.texture.height), new Vector2 (50, 50));
 			btnObject.GetComponent<Image>().sprite = iconSprite;
 			btnObject1.GetComponent<Image>().sprite = iconSprite;
 		} else {
