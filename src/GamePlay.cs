@@ -1120,8 +1120,8 @@ public class GamePlay : MonoBehaviour {
 			MyTimer -= Time.deltaTime;
 			// FloorToInt of the remaining seconds, so 74.6 shows as 74; the label holds whole
 			// seconds, not minutes.
-			int minutes = Mathf.FloorToInt(MyTimer);
-			timeMins.text = minutes.ToString();
+			int seconds = Mathf.FloorToInt(MyTimer);
+			timeMins.text = seconds.ToString();
 		}
 		// Once below one second the timer is forced to zero and Failed1 starts; SetTime runs every
 		// frame until timestop turns true after Failed1's one second wait, so several Failed1

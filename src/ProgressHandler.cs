@@ -30,7 +30,7 @@ public class ProgressHandler : MonoBehaviour
     public Image currentProgress;
 
     public GameObject straightProgress, circularProgress, bulletProgress;
-    float a = -15f;
+    float bulletOffset = -15f;
 
     // Use this for initialization
     void Start ()
@@ -67,7 +67,7 @@ public class ProgressHandler : MonoBehaviour
     {
         if (bullet.transform.position.x <= Screen.width)
         {
-            bullet = Instantiate(BulletPrefab.gameObject, BulletPrefab.transform.position + new Vector3(a += 20, 0, 0), Quaternion.identity) as GameObject;
+            bullet = Instantiate(BulletPrefab.gameObject, BulletPrefab.transform.position + new Vector3(bulletOffset += 20, 0, 0), Quaternion.identity) as GameObject;
             bullet.transform.SetParent(GameObject.FindGameObjectWithTag("boundry").transform);
         }
         else if (bullet.transform.position.x >= Screen.width)

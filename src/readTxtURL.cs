@@ -48,10 +48,10 @@ public class readTxtURL : MonoBehaviour
 
 	IEnumerator rndCheck()
 	{
-		WWW r = new WWW("http://www.promo-host.example/Ads/links.txt");
-		yield return r;
-		if (r.isDone && r.error == null && r.bytesDownloaded > 0) {
-			rnd = int.Parse(r.text);
+		WWW links = new WWW("http://www.promo-host.example/Ads/links.txt");
+		yield return links;
+		if (links.isDone && links.error == null && links.bytesDownloaded > 0) {
+			rnd = int.Parse(links.text);
 			rndNumber = Random.Range (0, rnd);
 		} else {
 			btnObject.SetActive(false);
@@ -62,15 +62,15 @@ public class readTxtURL : MonoBehaviour
 	IEnumerator Check()
 	{
 		
-		WWW w = new WWW("http://www.promo-host.example/Ads/titles.txt");
-		yield return w;
-		if (w.isDone) {
-			if (w.error != null) {
-				Debug.Log ("Error .. " + w.error);
+		WWW titles = new WWW("http://www.promo-host.example/Ads/titles.txt");
+		yield return titles;
+		if (titles.isDone) {
+			if (titles.error != null) {
+				Debug.Log ("Error .. " + titles.error);
 				btnObject.SetActive(false);
 				btnObject1.SetActive(false);
 			} else {
-				string[] linesInFile = w.text.Split ('^');
+				string[] linesInFile = titles.text.Split ('^');
 				foreach (string line in linesInFile) {
 					string[] sectionInLine = line.Split('|'); 
 					if (rndNumber == int.Parse (sectionInLine [0].Trim ())) {
